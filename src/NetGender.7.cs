@@ -1,0 +1,241 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Fujitsu.COBOL;
+using Fujitsu.COBOL.Runtime.OmeLib;
+using Fujitsu.COBOL.Runtime.ProgramControl;
+
+namespace NetGender
+{
+	public partial class NetGender
+	{
+		// Reference tables in the free working storage 7312..82751: entry n (from 1) of the
+		// prefix/suffix table at 7295 + 17n (word 16, kind 1), of the override table at 41280 + 32n
+		// (word 16, what it stands for 16).
+		private const int PrefixSuffixEntries = 7295;
+		private const int OverrideEntries = 41280;
+
+		#region SECTION (ageKZaPYKQTWPKdecPLX)
+
+		/// <summary>
+		/// pvt-open-file-stream: opens a text file for reading in the code page of the literal area.
+		/// </summary>
+		private bool ageKZaPYKQTWPKdecPLX(ref string path)
+		{
+			int plan = 0;
+			ILI ili = null;
+			try
+			{
+				ili = AcquireIli(8);
+				plan = Management.JMP1PLAN(ili, 0);
+				ZMUKQTWPKdecPLX_388c008 = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, FileOptions.SequentialScan);
+				ZMUKdecPLXKcPLOPc_388c03c = new StreamReader(ZMUKQTWPKdecPLX_388c008,
+					Encoding.GetEncoding((int)CONVCOB.ConvCobolToI8_HL(__LiteralArea, 44, 4, true)));
+				return true;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+			finally
+			{
+				if (plan != 0) Management.JMP1PLAN(ili, plan);
+			}
+		}
+		#endregion
+
+		#region SECTION (ageKcPLOKQTWPKdecPLX)
+
+		/// <summary>
+		/// pvt-read-file-stream: the next line into the record, space-padded or cut; at end of file
+		/// the flag at 5080 is Y.
+		/// </summary>
+		private bool ageKcPLOKQTWPKdecPLX(COBOLData record, ref int length)
+		{
+			int plan = 0;
+			ILI ili = null;
+			try
+			{
+				ili = AcquireIli(9);
+				plan = Management.JMP1PLAN(ili, 0);
+				string line = ZMUKdecPLXKcPLOPc_388c03c.ReadLine();
+				if (line == null)
+				{
+					MemoryCopy.CopyStringToCobol("Y", 1, hVKdjdXRe_388c174, 5080, 1);
+					return true;
+				}
+				byte[] bytes = ZMUKdecPLXKcPLOPc_388c03c.CurrentEncoding.GetBytes(line);
+				length = bytes.Length;
+				c(record.Length, length, bytes, 0, record.Area, record.Offset, 32, 32);
+				return true;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+			finally
+			{
+				if (plan != 0) Management.JMP1PLAN(ili, plan);
+			}
+		}
+		#endregion
+
+		#region SECTION (ageKNWZdPKQTWPKdecPLX)
+
+		/// <summary>
+		/// pvt-close-file-stream
+		/// </summary>
+		private bool ageKNWZdPKQTWPKdecPLX()
+		{
+			int plan = 0;
+			ILI ili = null;
+			try
+			{
+				ili = AcquireIli(10);
+				plan = Management.JMP1PLAN(ili, 0);
+				ZMUKdecPLXKcPLOPc_388c03c.Close();
+				return true;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+			finally
+			{
+				if (plan != 0) Management.JMP1PLAN(ili, plan);
+			}
+		}
+		#endregion
+
+		#region SECTION (ageKPiaWTNLeP)
+
+		/// <summary>
+		/// pvt-explicate: the gender record into its fields (name, kind, subkind, code, number,
+		/// text), the classification blank.
+		/// </summary>
+		private void ageKPiaWTNLeP()
+		{
+			int plan = 0;
+			ILI ili = null;
+			try
+			{
+				ili = AcquireIli(11);
+				plan = Management.JMP1PLAN(ili, 0);
+				Buffer.BlockCopy(hVKdjdXRe_388c174, 6200, hVKdjdXRe_388c174, 12512616, 1112);
+				MemoryCopy.MoveAllCharacter(" ", 1, hVKdjdXRe_388c174, 12513728, 1);
+			}
+			finally
+			{
+				if (plan != 0) Management.JMP1PLAN(ili, plan);
+			}
+		}
+		#endregion
+
+		#region SECTION (ageKdaWTeKcPQ)
+
+		/// <summary>
+		/// pvt-split-ref: a reference record (word 16, kind 1: P prefix, S suffix, V an override that
+		/// stands for the next 16) into its table; false for an unknown kind or a full table.
+		/// </summary>
+		private bool ageKdaWTeKcPQ()
+		{
+			const int RecordWord = 5088;
+			const int RecordKind = 5104;
+			int plan = 0;
+			ILI ili = null;
+			try
+			{
+				ili = AcquireIli(12);
+				plan = Management.JMP1PLAN(ili, 0);
+				if (FieldIs(RecordKind, 'P') || FieldIs(RecordKind, 'S'))
+				{
+					if (eMKadiKNYe_3896630 >= eMKadiKWXe_3896568)
+					{
+						return false;
+					}
+					eMKadiKNYe_3896630 = 1 + eMKadiKNYe_3896630;
+					Buffer.BlockCopy(hVKdjdXRe_388c174, RecordWord, hVKdjdXRe_388c174, PrefixSuffixEntries + eMKadiKNYe_3896630 * 17, 17);
+					return true;
+				}
+				if (FieldIs(RecordKind, 'V'))
+				{
+					if (eMKgZcKNYe_38985f4 >= eMKgZcKWXe_389852c)
+					{
+						return false;
+					}
+					eMKgZcKNYe_38985f4 = 1 + eMKgZcKNYe_38985f4;
+					int entry = OverrideEntries + eMKgZcKNYe_38985f4 * 32;
+					Buffer.BlockCopy(hVKdjdXRe_388c174, RecordWord, hVKdjdXRe_388c174, entry, 16);
+					Buffer.BlockCopy(hVKdjdXRe_388c174, RecordKind + 1, hVKdjdXRe_388c174, entry + 16, 16);
+					return true;
+				}
+				return false;
+			}
+			finally
+			{
+				if (plan != 0) Management.JMP1PLAN(ili, plan);
+			}
+		}
+		#endregion
+
+		/// <summary>Orders a table of count entries, the first at first, by the name in each entry's
+		/// first 16 bytes; entries of one name keep their order.</summary>
+		private void SortTable(int first, int entryLength, int count)
+		{
+			byte[] table = new byte[entryLength * count];
+			Buffer.BlockCopy(hVKdjdXRe_388c174, first, table, 0, table.Length);
+			int[] order = Enumerable.Range(0, count).OrderBy(entry => entry, System.Collections.Generic.Comparer<int>.Create(
+				(left, right) => cbcxi.CMPA(table, left * entryLength, 16, table, right * entryLength, 16, 0))).ToArray();
+			for (int entry = 0; entry < count; entry++)
+			{
+				Buffer.BlockCopy(table, order[entry] * entryLength, hVKdjdXRe_388c174, first + entry * entryLength, entryLength);
+			}
+		}
+
+		#region SECTION (ageKdZceKaQiKdQi)
+
+		/// <summary>
+		/// pvt-sort-pfx-sfx
+		/// </summary>
+		private void ageKdZceKaQiKdQi()
+		{
+			int plan = 0;
+			ILI ili = null;
+			try
+			{
+				ili = AcquireIli(13);
+				plan = Management.JMP1PLAN(ili, 0);
+				SortTable(PrefixSuffixEntries + 17, 17, eMKadiKNYe_3896630);
+			}
+			finally
+			{
+				if (plan != 0) Management.JMP1PLAN(ili, plan);
+			}
+		}
+		#endregion
+
+		#region SECTION (ageKdZceKgLcKZgc)
+
+		/// <summary>
+		/// pvt-sort-var-ovr: the override table and the variant table.
+		/// </summary>
+		private void ageKdZceKgLcKZgc()
+		{
+			int plan = 0;
+			ILI ili = null;
+			try
+			{
+				ili = AcquireIli(14);
+				plan = Management.JMP1PLAN(ili, 0);
+				SortTable(OverrideEntries + 32, 32, eMKgZcKNYe_38985f4);
+				SortTable(4350351 + 1105, 1105, eMKgLcKNYe_3897de0);
+			}
+			finally
+			{
+				if (plan != 0) Management.JMP1PLAN(ili, plan);
+			}
+		}
+		#endregion
+	}
+}
