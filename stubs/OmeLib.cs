@@ -80,7 +80,7 @@ namespace Fujitsu.COBOL.Runtime.OmeLib
         /// <summary>Compares an unsigned zoned-decimal field with an integer immediate whose
         /// words run from high (w1) to low (w5).</summary>
         public static int CBZI_CobImm(byte[] area, int offset, int length, int digits, int kind,
-            ulong w1, ulong w2, ulong w3, ulong w4, ulong w5, int a, int b, int c)
+            ulong w1, ulong w2, ulong w3, ulong w4, ulong w5, int option1, int option2, int option3)
         {
             ulong value = 0;
             for (int i = 0; i < length; i++)
