@@ -41,6 +41,7 @@ public class NetGenderTests
         gender.Static_Key = "ABCD-EFGH-IJKL-MNOP";
         Assert.False(gender.Initialize());
         Assert.Equal("L01", Status);
+        Assert.Equal("Example Company".PadRight(64) + "ABCD-EFGH-IJKL-MNOP", Storage(12519398, 83));
     }
 
     [Fact]
