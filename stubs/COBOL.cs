@@ -31,14 +31,11 @@ namespace Fujitsu.COBOL.Runtime.ProgramControl
     /// <summary>The frame of one entry point (section, method or accessor) of a program.</summary>
     public sealed class ILI
     {
-        public readonly int Index;
-        public readonly string Program;
+        /// <summary>How deep the entry point is active.</summary>
         public int Depth;
 
         public ILI(int index, string program)
         {
-            Index = index;
-            Program = program;
         }
     }
 
