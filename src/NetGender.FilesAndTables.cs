@@ -16,12 +16,12 @@ namespace NetGender
 		private const int PrefixSuffixEntries = 7295;
 		private const int OverrideEntries = 41280;
 
-		#region SECTION (ageKZaPYKQTWPKdecPLX)
+		#region SECTION (OpenFileStream)
 
 		/// <summary>
-		/// pvt-open-file-stream: opens a text file for reading in the code page of the literal area.
+		/// Opens a text file for reading in the code page of the literal area.
 		/// </summary>
-		private bool ageKZaPYKQTWPKdecPLX(ref string path)
+		private bool OpenFileStream(ref string path)
 		{
 			int plan = 0;
 			ILI ili = null;
@@ -45,13 +45,13 @@ namespace NetGender
 		}
 		#endregion
 
-		#region SECTION (ageKcPLOKQTWPKdecPLX)
+		#region SECTION (ReadFileStream)
 
 		/// <summary>
-		/// pvt-read-file-stream: the next line into the record, space-padded or cut; at end of file
+		/// The next line into the record, space-padded or cut; at end of file
 		/// the flag at 5080 is Y.
 		/// </summary>
-		private bool ageKcPLOKQTWPKdecPLX(COBOLData record, ref int length)
+		private bool ReadFileStream(COBOLData record, ref int length)
 		{
 			int plan = 0;
 			ILI ili = null;
@@ -81,12 +81,9 @@ namespace NetGender
 		}
 		#endregion
 
-		#region SECTION (ageKNWZdPKQTWPKdecPLX)
+		#region SECTION (CloseFileStream)
 
-		/// <summary>
-		/// pvt-close-file-stream
-		/// </summary>
-		private bool ageKNWZdPKQTWPKdecPLX()
+		private bool CloseFileStream()
 		{
 			int plan = 0;
 			ILI ili = null;
@@ -108,13 +105,13 @@ namespace NetGender
 		}
 		#endregion
 
-		#region SECTION (ageKPiaWTNLeP)
+		#region SECTION (ExplicateGenderRecord)
 
 		/// <summary>
-		/// pvt-explicate: the gender record into its fields (name, kind, subkind, code, number,
+		/// The gender record into its fields (name, kind, subkind, code, number,
 		/// text), the classification blank.
 		/// </summary>
-		private void ageKPiaWTNLeP()
+		private void ExplicateGenderRecord()
 		{
 			int plan = 0;
 			ILI ili = null;
@@ -132,13 +129,13 @@ namespace NetGender
 		}
 		#endregion
 
-		#region SECTION (ageKdaWTeKcPQ)
+		#region SECTION (SplitReferenceRecord)
 
 		/// <summary>
-		/// pvt-split-ref: a reference record (word 16, kind 1: P prefix, S suffix, V an override that
+		/// A reference record (word 16, kind 1: P prefix, S suffix, V an override that
 		/// stands for the next 16) into its table; false for an unknown kind or a full table.
 		/// </summary>
-		private bool ageKdaWTeKcPQ()
+		private bool SplitReferenceRecord()
 		{
 			const int RecordWord = 5088;
 			const int RecordKind = 5104;
@@ -193,12 +190,9 @@ namespace NetGender
 			}
 		}
 
-		#region SECTION (ageKdZceKaQiKdQi)
+		#region SECTION (SortPrefixSuffixTable)
 
-		/// <summary>
-		/// pvt-sort-pfx-sfx
-		/// </summary>
-		private void ageKdZceKaQiKdQi()
+		private void SortPrefixSuffixTable()
 		{
 			int plan = 0;
 			ILI ili = null;
@@ -215,12 +209,9 @@ namespace NetGender
 		}
 		#endregion
 
-		#region SECTION (ageKdZceKgLcKZgc)
+		#region SECTION (SortOverrideAndVariantTables)
 
-		/// <summary>
-		/// pvt-sort-var-ovr: the override table and the variant table.
-		/// </summary>
-		private void ageKdZceKgLcKZgc()
+		private void SortOverrideAndVariantTables()
 		{
 			int plan = 0;
 			ILI ili = null;

@@ -15,7 +15,7 @@ namespace NetGender {
         [global::Fujitsu.COBOL.COBOLInternalNameAttribute("ageKTYTe")]
         [global::Fujitsu.COBOL.COBOLDebugLocalAttribute("0{WVKdfNNPdd;8d;;;;17}")]
         [return: global::Fujitsu.COBOL.COBOLDebugInfoAttribute("{WVKdfNNPdd;8d;;;;17}")]
-        private bool ageKTYTe() {
+        private bool Init() {
             const int GenderPathField = 12519143;
             const int ReferencePathField = 12518888;
             const int StatusField = 12519493;
@@ -101,7 +101,7 @@ namespace NetGender {
                 }
                 while (true) {
                     Gender_File_Path_388a0a8 = InitReadField(ili, GenderPathField, 255, work);
-                    if (!ageKWZLOKRYO()) {
+                    if (!LoadGenderFile()) {
                         return false;
                     }
                     bool referenceFound;
@@ -122,7 +122,7 @@ namespace NetGender {
                     break;
                 }
                 Reference_File_Path_3837f88 = InitReadField(ili, ReferencePathField, 255, work);
-                if (!ageKWZLOKcPQ()) {
+                if (!LoadReferenceFile()) {
                     return false;
                 }
                 Fujitsu.COBOL.Runtime.OmeLib.MemoryCopy.CopyStringToCobol("Y", 1, hVKdjdXRe_388c174, 520, 1);

@@ -159,19 +159,16 @@ namespace NetGender
 		private bool FinishGenderLoad()
 		{
 			MemoryCopy.CopyStringToCobol("N", 1, hVKdjdXRe_388c174, 5080, 1);
-			if (!ageKNWZdPKQTWPKdecPLX())
+			if (!CloseFileStream())
 			{
 				return MarkGenderLoadFailed();
 			}
 			return MarkGenderLoadSucceeded();
 		}
 
-		#region SECTION (ageKWZLOKRYO)
+		#region SECTION (LoadGenderFile)
 
-		/// <summary>
-		/// ageKWZLOKRYO
-		/// </summary>
-		private bool ageKWZLOKRYO()
+		private bool LoadGenderFile()
 		{
 			const int EndOfFileFlag = 5080;
 			const int RecordKey = 12512616;
@@ -192,12 +189,12 @@ namespace NetGender
 				plan = Fujitsu.COBOL.Runtime.ProgramControl.Management.JMP1PLAN(ili, 0);
 				byte[] numberWork = new byte[16];
 
-				if (!ageKZaPYKQTWPKdecPLX(ref Gender_File_Path_388a0a8))
+				if (!OpenFileStream(ref Gender_File_Path_388a0a8))
 				{
 					return MarkGenderLoadFailed();
 				}
 				COBOLData record = new COBOLData(hVKdjdXRe_388c174, 6200, 1112);
-				if (!ageKcPLOKQTWPKdecPLX(record, ref hVKRYOKcPNKWPY_38942ec))
+				if (!ReadFileStream(record, ref hVKRYOKcPNKWPY_38942ec))
 				{
 					return MarkGenderLoadFailed();
 				}
@@ -214,7 +211,7 @@ namespace NetGender
 				while (true)
 				{
 					record = new COBOLData(hVKdjdXRe_388c174, 6200, 1112);
-					if (!ageKcPLOKQTWPKdecPLX(record, ref hVKRYOKcPNKWPY_38942ec))
+					if (!ReadFileStream(record, ref hVKRYOKcPNKWPY_38942ec))
 					{
 						return MarkGenderLoadFailed();
 					}
@@ -222,7 +219,7 @@ namespace NetGender
 					{
 						return FinishGenderLoad();
 					}
-					ageKPiaWTNLeP();
+					ExplicateGenderRecord();
 
 					bool maleOrFemale = FieldIs(RecordKind, 'M') || FieldIs(RecordKind, 'F');
 					if (maleOrFemale && FieldIs(RecordSubKind, 'U'))

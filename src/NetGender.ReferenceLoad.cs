@@ -13,7 +13,7 @@ namespace NetGender
     [COBOLDebugLocal("0{WVKdfNNPdd;8d;;;;17}")]
     [COBOLInternalName("ageKWZLOKcPQ")]
     [return: COBOLDebugInfo("{WVKdfNNPdd;8d;;;;17}")]
-    private bool ageKWZLOKcPQ()
+    private bool LoadReferenceFile()
     {
       ILI frameInfo = null;
       if (__aILI == null)
@@ -31,27 +31,27 @@ namespace NetGender
         bool loaded = false;
         eMKadiKNYe_3896630 = 0;
         eMKgZcKNYe_38985f4 = 0;
-        if (ageKZaPYKQTWPKdecPLX(ref Reference_File_Path_3837f88))
+        if (OpenFileStream(ref Reference_File_Path_3837f88))
         {
           for (;;)
           {
             COBOLData record = new COBOLData(hVKdjdXRe_388c174, 5088, 1112);
-            if (!ageKcPLOKQTWPKdecPLX(record, ref hVKcPQKcPNKWPY_3894164))
+            if (!ReadFileStream(record, ref hVKcPQKcPNKWPY_3894164))
             {
               break;
             }
             if (cbcxi.CBCAcobimm2(hVKdjdXRe_388c174, 5080, 1, 6413125869375586304UL, 1) == 0)
             {
               MemoryCopy.CopyStringToCobol("N", 1, hVKdjdXRe_388c174, 5080, 1);
-              if (ageKNWZdPKQTWPKdecPLX())
+              if (CloseFileStream())
               {
-                ageKdZceKaQiKdQi();
-                ageKdZceKgLcKZgc();
+                SortPrefixSuffixTable();
+                SortOverrideAndVariantTables();
                 loaded = true;
               }
               break;
             }
-            if (cbcxi.CBCAcobimm2(hVKdjdXRe_388c174, 5088, 1, 3026418949592973312UL, 1) != 0 && cbcxi.CBCAcobimm(hVKdjdXRe_388c174, 5088, 1112, " ", 1, 0) != 0 && !ageKdaWTeKcPQ())
+            if (cbcxi.CBCAcobimm2(hVKdjdXRe_388c174, 5088, 1, 3026418949592973312UL, 1) != 0 && cbcxi.CBCAcobimm(hVKdjdXRe_388c174, 5088, 1112, " ", 1, 0) != 0 && !SplitReferenceRecord())
             {
               break;
             }

@@ -297,7 +297,7 @@ namespace NetGender
 				InitWriteField(ili, Gender_File_Path_388a0a8, work, 510, 512, 255, 12519143);
 				InitWriteField(ili, Static_Key_Name_388a174, work, 128, 128, 64, 12519398);
 				InitWriteField(ili, Static_Key_388a240, work, 38, 38, 19, 12519462);
-				if (!FieldIs(520, 'Y') && !ageKTYTe())
+				if (!FieldIs(520, 'Y') && !Init())
 				{
 					return false;
 				}

@@ -69,7 +69,7 @@ public class NetGenderTests
     public void LoadsTheShippedGenderFile()
     {
         gender.Gender_File_Path = Shipped + "NETGENDER.GEN";
-        Assert.True((bool)Call("ageKWZLOKRYO"));
+        Assert.True((bool)Call("LoadGenderFile"));
         Assert.Equal("   ", Status);
         Assert.Equal(new object[] { 4, 2, 2 }, new[] { Get("eMKRYOKNYe_3896e58"), Get("eMKNXaKNYe_3897918"), Get("eMKgLcKNYe_3897de0") });
         Assert.Equal("MARY            F0020000", Storage(82752 + 24, 24));
@@ -83,12 +83,12 @@ public class NetGenderTests
     public void GenderFileErrors()
     {
         gender.Gender_File_Path = TempFile("OTHER HEADER", "JOHN            MU0010000");
-        Assert.True((bool)Call("ageKWZLOKRYO"));
+        Assert.True((bool)Call("LoadGenderFile"));
         Assert.Equal("G00", Status);
         Assert.Equal(0, Get("eMKRYOKNYe_3896e58"));
 
         gender.Gender_File_Path = Shipped + "MISSING.GEN";
-        Assert.False((bool)Call("ageKWZLOKRYO"));
+        Assert.False((bool)Call("LoadGenderFile"));
         Assert.Equal("G30", Status);
     }
 
@@ -96,9 +96,9 @@ public class NetGenderTests
     public void LoadsAndSortsTheShippedReferenceFile()
     {
         gender.Gender_File_Path = Shipped + "NETGENDER.GEN";
-        Call("ageKWZLOKRYO");
+        Call("LoadGenderFile");
         gender.Reference_File_Path = Shipped + "NETGENDER.REF";
-        Assert.True((bool)Call("ageKWZLOKcPQ"));
+        Assert.True((bool)Call("LoadReferenceFile"));
         Assert.Equal(new object[] { 4, 2 }, new[] { Get("eMKadiKNYe_3896630"), Get("eMKgZcKNYe_38985f4") });
         Assert.Equal("DR              PIII             SJR              SMRS             P", Storage(7312, 4 * 17));
         Assert.Equal("CHAS            CHARLES         WM              WILLIAM         ", Storage(41312, 2 * 32));
@@ -110,7 +110,7 @@ public class NetGenderTests
     public void UnknownReferenceKindFailsTheLoad()
     {
         gender.Reference_File_Path = TempFile("MRS             P", "XX              Q");
-        Assert.False((bool)Call("ageKWZLOKcPQ"));
+        Assert.False((bool)Call("LoadReferenceFile"));
         Assert.Equal("R30", Status);
     }
 
