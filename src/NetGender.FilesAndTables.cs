@@ -29,8 +29,8 @@ namespace NetGender
 			{
 				ili = AcquireIli(8);
 				plan = Management.JMP1PLAN(ili, 0);
-				ZMUKQTWPKdecPLX_388c008 = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, FileOptions.SequentialScan);
-				ZMUKdecPLXKcPLOPc_388c03c = new StreamReader(ZMUKQTWPKdecPLX_388c008,
+				fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, FileOptions.SequentialScan);
+				streamReader = new StreamReader(fileStream,
 					Encoding.GetEncoding((int)CONVCOB.ConvCobolToI8_HL(__LiteralArea, 44, 4, true)));
 				return true;
 			}
@@ -59,13 +59,13 @@ namespace NetGender
 			{
 				ili = AcquireIli(9);
 				plan = Management.JMP1PLAN(ili, 0);
-				string line = ZMUKdecPLXKcPLOPc_388c03c.ReadLine();
+				string line = streamReader.ReadLine();
 				if (line == null)
 				{
 					MemoryCopy.CopyStringToCobol("Y", 1, hVKdjdXRe_388c174, 5080, 1);
 					return true;
 				}
-				byte[] bytes = ZMUKdecPLXKcPLOPc_388c03c.CurrentEncoding.GetBytes(line);
+				byte[] bytes = streamReader.CurrentEncoding.GetBytes(line);
 				length = bytes.Length;
 				c(record.Length, length, bytes, 0, record.Area, record.Offset, 32, 32);
 				return true;
@@ -91,7 +91,7 @@ namespace NetGender
 			{
 				ili = AcquireIli(10);
 				plan = Management.JMP1PLAN(ili, 0);
-				ZMUKdecPLXKcPLOPc_388c03c.Close();
+				streamReader.Close();
 				return true;
 			}
 			catch (Exception)
@@ -147,22 +147,22 @@ namespace NetGender
 				plan = Management.JMP1PLAN(ili, 0);
 				if (FieldIs(RecordKind, 'P') || FieldIs(RecordKind, 'S'))
 				{
-					if (eMKadiKNYe_3896630 >= eMKadiKWXe_3896568)
+					if (prefixSuffixCount >= prefixSuffixLimit)
 					{
 						return false;
 					}
-					eMKadiKNYe_3896630 = 1 + eMKadiKNYe_3896630;
-					Buffer.BlockCopy(hVKdjdXRe_388c174, RecordWord, hVKdjdXRe_388c174, PrefixSuffixEntries + eMKadiKNYe_3896630 * 17, 17);
+					prefixSuffixCount++;
+					Buffer.BlockCopy(hVKdjdXRe_388c174, RecordWord, hVKdjdXRe_388c174, PrefixSuffixEntries + prefixSuffixCount * 17, 17);
 					return true;
 				}
 				if (FieldIs(RecordKind, 'V'))
 				{
-					if (eMKgZcKNYe_38985f4 >= eMKgZcKWXe_389852c)
+					if (overrideCount >= overrideLimit)
 					{
 						return false;
 					}
-					eMKgZcKNYe_38985f4 = 1 + eMKgZcKNYe_38985f4;
-					int entry = OverrideEntries + eMKgZcKNYe_38985f4 * 32;
+					overrideCount++;
+					int entry = OverrideEntries + overrideCount * 32;
 					Buffer.BlockCopy(hVKdjdXRe_388c174, RecordWord, hVKdjdXRe_388c174, entry, 16);
 					Buffer.BlockCopy(hVKdjdXRe_388c174, RecordKind + 1, hVKdjdXRe_388c174, entry + 16, 16);
 					return true;
@@ -200,7 +200,7 @@ namespace NetGender
 			{
 				ili = AcquireIli(13);
 				plan = Management.JMP1PLAN(ili, 0);
-				SortTable(PrefixSuffixEntries + 17, 17, eMKadiKNYe_3896630);
+				SortTable(PrefixSuffixEntries + 17, 17, prefixSuffixCount);
 			}
 			finally
 			{
@@ -219,8 +219,8 @@ namespace NetGender
 			{
 				ili = AcquireIli(14);
 				plan = Management.JMP1PLAN(ili, 0);
-				SortTable(OverrideEntries + 32, 32, eMKgZcKNYe_38985f4);
-				SortTable(4350351 + 1105, 1105, eMKgLcKNYe_3897de0);
+				SortTable(OverrideEntries + 32, 32, overrideCount);
+				SortTable(4350351 + 1105, 1105, variantCount);
 			}
 			finally
 			{

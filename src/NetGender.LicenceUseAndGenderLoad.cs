@@ -194,7 +194,7 @@ namespace NetGender
 					return MarkGenderLoadFailed();
 				}
 				COBOLData record = new COBOLData(hVKdjdXRe_388c174, 6200, 1112);
-				if (!ReadFileStream(record, ref hVKRYOKcPNKWPY_38942ec))
+				if (!ReadFileStream(record, ref genderRecordLength))
 				{
 					return MarkGenderLoadFailed();
 				}
@@ -211,7 +211,7 @@ namespace NetGender
 				while (true)
 				{
 					record = new COBOLData(hVKdjdXRe_388c174, 6200, 1112);
-					if (!ReadFileStream(record, ref hVKRYOKcPNKWPY_38942ec))
+					if (!ReadFileStream(record, ref genderRecordLength))
 					{
 						return MarkGenderLoadFailed();
 					}
@@ -244,31 +244,30 @@ namespace NetGender
 					if (FieldIs(Classification, 'M') || FieldIs(Classification, 'F')
 						|| FieldIs(Classification, 'L') || FieldIs(Classification, 'T'))
 					{
-						if (eMKRYOKNYe_3896e58 >= eMKRYOKWXe_3896d90)
+						if (genderCount >= genderLimit)
 						{
 							return MarkGenderLoadFailed();
 						}
-						eMKRYOKNYe_3896e58 = 1 + eMKRYOKNYe_3896e58;
-						int entry = eMKRYOKNYe_3896e58 * 24;
+						genderCount++;
+						int entry = genderCount * 24;
 						Buffer.BlockCopy(hVKdjdXRe_388c174, RecordKey, hVKdjdXRe_388c174, 82752 + entry, 16);
 						Buffer.BlockCopy(hVKdjdXRe_388c174, RecordKind, hVKdjdXRe_388c174, 82768 + entry, 1);
 						s(82769 + entry, RecordCode, hVKdjdXRe_388c174, hVKdjdXRe_388c174, 3, 82771 + entry);
 						s(82772 + entry, RecordNumber, hVKdjdXRe_388c174, hVKdjdXRe_388c174, 4, 82775 + entry);
 					}
 
-					if (eMKgLcKNYe_3897de0 < eMKgLcKWXe_3897d18 && !FieldIs(RecordText, ' '))
+					if (variantCount < variantLimit && !FieldIs(RecordText, ' '))
 					{
-						eMKgLcKNYe_3897de0 = 1 + eMKgLcKNYe_3897de0;
-						Buffer.BlockCopy(hVKdjdXRe_388c174, RecordKey, hVKdjdXRe_388c174, 4350351 + eMKgLcKNYe_3897de0 * 1105, 16);
-						iYLX_388d2c8 = eMKgLcKNYe_3897de0;
-						iaYe_388d390 = 1;
-						for (igLc_3898464 = 1; igLc_3898464 <= 64 && iaYe_388d390 <= TextLength; igLc_3898464++)
+						variantCount++;
+						Buffer.BlockCopy(hVKdjdXRe_388c174, RecordKey, hVKdjdXRe_388c174, 4350351 + variantCount * 1105, 16);
+						variantEntry = variantCount;
+						textPointer = 1;
+						for (variantSlot = 1; variantSlot <= 64 && textPointer <= TextLength; variantSlot++)
 						{
-							int column = igLc_3898464 * 17 + iYLX_388d2c8 * 1105;
-							long position = iaYe_388d390;
-							if (position > 0L && position <= TextLength)
+							int column = variantSlot * 17 + variantEntry * 1105;
+							if (textPointer > 0 && textPointer <= TextLength)
 							{
-								int start = (int)(position - 1L);
+								int start = textPointer - 1;
 								int index = start;
 								int length;
 								while (true)
@@ -287,23 +286,23 @@ namespace NetGender
 									index++;
 								}
 								c(16, length, hVKdjdXRe_388c174, RecordText + start, hVKdjdXRe_388c174, 4350351 + column, 32, 32);
-								iaYe_388d390 = index + 1;
+								textPointer = index + 1;
 							}
-							int counter = 4350367 + iYLX_388d2c8 * 1105;
+							int counter = 4350367 + variantEntry * 1105;
 							ulong count = CONVCOB.ConvCobolToU8_HL(hVKdjdXRe_388c174, counter, 1, true);
 							CONVCOB.ConvU8ToCobol(count + 1, hVKdjdXRe_388c174, counter, 1);
 						}
 					}
 
 					if ((FieldIs(Classification, 'C') || FieldIs(Classification, 'T'))
-						&& eMKNXaKNYe_3897918 < eMKNXaKWXe_3897850)
+						&& companyCount < companyLimit)
 					{
-						eMKNXaKNYe_3897918 = 1 + eMKNXaKNYe_3897918;
-						if (eMKNXaKNYe_3897918 >= eMKNXaKWXe_3897850)
+						companyCount++;
+						if (companyCount >= companyLimit)
 						{
 							return MarkGenderLoadFailed();
 						}
-						int entry = eMKNXaKNYe_3897918 * 21;
+						int entry = companyCount * 21;
 						Buffer.BlockCopy(hVKdjdXRe_388c174, RecordKey, hVKdjdXRe_388c174, 4189735 + entry, 16);
 						Buffer.BlockCopy(hVKdjdXRe_388c174, Classification, hVKdjdXRe_388c174, 4189751 + entry, 1);
 						StoredCharLength.JMP8STCL(

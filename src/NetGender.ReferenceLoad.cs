@@ -29,14 +29,14 @@ namespace NetGender
       try
       {
         bool loaded = false;
-        eMKadiKNYe_3896630 = 0;
-        eMKgZcKNYe_38985f4 = 0;
+        prefixSuffixCount = 0;
+        overrideCount = 0;
         if (OpenFileStream(ref Reference_File_Path_3837f88))
         {
           for (;;)
           {
             COBOLData record = new COBOLData(hVKdjdXRe_388c174, 5088, 1112);
-            if (!ReadFileStream(record, ref hVKcPQKcPNKWPY_3894164))
+            if (!ReadFileStream(record, ref referenceRecordLength))
             {
               break;
             }

@@ -38,27 +38,27 @@ namespace NetGender
 		private ManagementObject ZMUKdjdKXRe_388becc;
 		private object ZMUKgZWdPc_388bf98;
 		private DateTime ZMUKOLePKeTXP_388c0a8;
-		private FileStream ZMUKQTWPKdecPLX_388c008;
-		private StreamReader ZMUKdecPLXKcPLOPc_388c03c;
+		private FileStream fileStream;
+		private StreamReader streamReader;
 
 		private int iB_388cbc0;
-		private int iYLX_388d2c8;
-		private int iaYe_388d390;
-		private int igLc_3898464;
-		private int hVKcPQKcPNKWPY_3894164;
-		private int hVKRYOKcPNKWPY_38942ec;
+		private int variantEntry;
+		private int textPointer;
+		private int variantSlot;
+		private int referenceRecordLength;
+		private int genderRecordLength;
 
 		// Table counts and limits: the limits are what fits the working storage.
-		private int eMKadiKNYe_3896630;
-		private int eMKadiKWXe_3896568 = 2000;
-		private int eMKRYOKNYe_3896e58;
-		private int eMKRYOKWXe_3896d90 = 171124;
-		private int eMKNXaKNYe_3897918;
-		private int eMKNXaKWXe_3897850 = 7700;
-		private int eMKgLcKNYe_3897de0;
-		private int eMKgLcKWXe_3897d18 = 7385;
-		private int eMKgZcKNYe_38985f4;
-		private int eMKgZcKWXe_389852c = 1295;
+		private int prefixSuffixCount;
+		private int prefixSuffixLimit = 2000;
+		private int genderCount;
+		private int genderLimit = 171124;
+		private int companyCount;
+		private int companyLimit = 7700;
+		private int variantCount;
+		private int variantLimit = 7385;
+		private int overrideCount;
+		private int overrideLimit = 1295;
 
 		private byte[] hVKdjdXRe_388c174 = NewWorkingStorage();
 

@@ -71,7 +71,7 @@ public class NetGenderTests
         gender.Gender_File_Path = Shipped + "NETGENDER.GEN";
         Assert.True((bool)Call("LoadGenderFile"));
         Assert.Equal("   ", Status);
-        Assert.Equal(new object[] { 4, 2, 2 }, new[] { Get("eMKRYOKNYe_3896e58"), Get("eMKNXaKNYe_3897918"), Get("eMKgLcKNYe_3897de0") });
+        Assert.Equal(new object[] { 4, 2, 2 }, new[] { Get("genderCount"), Get("companyCount"), Get("variantCount") });
         Assert.Equal("MARY            F0020000", Storage(82752 + 24, 24));
         Assert.Equal("SMITH           U0000123", Storage(82752 + 3 * 24, 24));
         Assert.Equal("\u0004\0\0\0ACME            C", Storage(4189731 + 21, 21));
@@ -85,7 +85,7 @@ public class NetGenderTests
         gender.Gender_File_Path = TempFile("OTHER HEADER", "JOHN            MU0010000");
         Assert.True((bool)Call("LoadGenderFile"));
         Assert.Equal("G00", Status);
-        Assert.Equal(0, Get("eMKRYOKNYe_3896e58"));
+        Assert.Equal(0, Get("genderCount"));
 
         gender.Gender_File_Path = Shipped + "MISSING.GEN";
         Assert.False((bool)Call("LoadGenderFile"));
@@ -99,7 +99,7 @@ public class NetGenderTests
         Call("LoadGenderFile");
         gender.Reference_File_Path = Shipped + "NETGENDER.REF";
         Assert.True((bool)Call("LoadReferenceFile"));
-        Assert.Equal(new object[] { 4, 2 }, new[] { Get("eMKadiKNYe_3896630"), Get("eMKgZcKNYe_38985f4") });
+        Assert.Equal(new object[] { 4, 2 }, new[] { Get("prefixSuffixCount"), Get("overrideCount") });
         Assert.Equal("DR              PIII             SJR              SMRS             P", Storage(7312, 4 * 17));
         Assert.Equal("CHAS            CHARLES         WM              WILLIAM         ", Storage(41312, 2 * 32));
         Assert.Equal("JOHN", Storage(4350351 + 1105, 4));
