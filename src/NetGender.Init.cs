@@ -161,8 +161,7 @@ namespace NetGender {
         
         private bool InitSearchDefaultLocations(global::Fujitsu.COBOL.Runtime.ProgramControl.ILI ili, int offset, int fileNameOffset, byte[] work, byte[] numbers, int firstSlot, int secondSlot) {
             Fujitsu.COBOL.Runtime.OmeLib.MemoryCopy.MoveAllCharacter(" ", 1, hVKdjdXRe_388c174, offset, 255);
-            System.AppDomain domain = System.AppDomain.CurrentDomain;
-            InitWriteField(ili, domain.BaseDirectory, work, 510, 512, 255, offset);
+            InitWriteField(ili, System.AppDomain.CurrentDomain.BaseDirectory, work, 510, 512, 255, offset);
             if (InitAppendFileNameAndCheck(ili, offset, fileNameOffset, work, numbers, firstSlot)) {
                 return true;
             }
